@@ -19,7 +19,7 @@ public class RadarZoom : Script
 
         if (zoomSettings != null)
         {
-            isEnabled = Convert.ToBoolean(zoomSettings.GetValue<bool>("MAIN", "Enabled", isEnabled));
+            isEnabled = zoomSettings.GetValue<bool>("MAIN", "Enabled", isEnabled);
             toggleButton = zoomSettings.GetValue("MAIN", "toggleButton", toggleButton);
             onFoot = zoomSettings.GetValue<int>("ZOOM", "onFoot", onFoot);
             onVehicle = zoomSettings.GetValue<int>("ZOOM", "onVehicle", onVehicle);
